@@ -1,0 +1,25 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class LevelSelection : MonoBehaviour
+{
+    public GameObject[] Levels; 
+    int unlockedLevels;
+    public Sprite Lock;
+    public ScrollRect scrollRect;
+
+    void Awake()
+    {
+        if (!PlayerPrefs.HasKey("LevelsUnlocked"))
+        {
+            PlayerPrefs.SetInt("LevelsUnlocked", 1);
+        }
+        if (PlayerPrefs.GetInt("LevelsUnlocked") > 1)
+        {
+            // Scroll position grows with progress over 15 levels: 6 unlocked gives 0.4, and 15
+            // reaches the end.
+            scrollRect.horizontalNormalizedPosition = (float)(PlayerPrefs.GetInt("LevelsUnlocked")) / 15;
+        }
+ 
+    }
+}
