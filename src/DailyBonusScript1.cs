@@ -9,6 +9,8 @@ using UnityEngine.UI;
 /// </summary>
 public class DailyBonusScript1 : MonoBehaviour
 {
+    public static bool isDailyBonusAvaliable;
+    public static int i_DailyBonusClaimedState;
     public int differentDate;
     public int HowManyDays;
     /// <summary>
@@ -36,6 +38,7 @@ public class DailyBonusScript1 : MonoBehaviour
 
     void GiveDailyBonus()
     {
+        isDailyBonusAvaliable = false;
         // Formatting with D1 and parsing back just yields the month as 1..12.
         string date_string = string.Format("{0:D1}", currentdate.Month);
         int month_num = Int32.Parse(date_string);
@@ -101,6 +104,8 @@ public class DailyBonusScript1 : MonoBehaviour
         if(PlayerPrefs.GetInt("CallTheDailyBonus")==1)
         {
             Debug.Log("Call The Bonus Page");
+            isDailyBonusAvaliable = true;
+            i_DailyBonusClaimedState = 0;
             
             if(PlayerPrefs.GetInt("CurrentDayCount")==1)
             {
@@ -237,6 +242,7 @@ public class DailyBonusScript1 : MonoBehaviour
 
     void ClaimBtnAction()
     {
+        i_DailyBonusClaimedState = 1;
         
         // Storing offset+1 makes the next day's offset equal Previousvalue, continuing the streak;
         // clearing CallTheDailyBonus stops a repeat payout on the same day.

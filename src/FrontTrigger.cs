@@ -1,6 +1,8 @@
 using UnityEngine;
 
 public class FrontTrigger : MonoBehaviour {
+	// Set on the back zone: it holds Parking.isBack as the front zone holds isFront.
+	public bool isBack;
 
 	// Use this for initialization
 	void Start () {
@@ -13,6 +15,9 @@ public class FrontTrigger : MonoBehaviour {
 	{
 		if(col.gameObject.tag == "FrontTrigger")
 		{
+			if(isBack)
+				GetComponentInParent<Parking>().isBack = true;
+			else
 			GetComponentInParent<Parking>().isFront = true;
 			print ("+++ "+col.gameObject.name);
 		}
@@ -24,6 +29,9 @@ public class FrontTrigger : MonoBehaviour {
 	{
 		if(colE.gameObject.tag == "FrontTrigger")
 		{
+			if(isBack)
+				GetComponentInParent<Parking>().isBack = false;
+			else
 			GetComponentInParent<Parking>().isFront = false;
 		}
 	}

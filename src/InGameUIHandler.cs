@@ -219,9 +219,15 @@ public class InGameUIHandler : MonoBehaviour {
 				OnBuyClick();
 			} else if (_btnName == "VideoUnlock") {
 					#region STARTAPPP
+					AdManager.instance.ShowRewardVideoWithCallback (delegate (bool result) {
+						if (result) {
+							OnVideoSuccess ();
+						}
+					});
 					#endregion
 					return;
 			} else if (_btnName == "ShareUnlock") {
+					Invoke ("OnShareSuccess", 1f);
 					return;
 			} else if (_btnName == "UnlockVehicles") {
 					return;
@@ -331,6 +337,11 @@ public class InGameUIHandler : MonoBehaviour {
 			}else if (_btnName == "UnlockVehicles") {
 			}else if (_btnName == "2X") {
 					#region STARTAPPP
+					AdManager.instance.ShowRewardVideoWithCallback (delegate (bool result) {
+						if (result) {
+							on2XSuccess ();
+						}
+					});
 					#endregion
 			}
 			break;
@@ -416,7 +427,7 @@ public class InGameUIHandler : MonoBehaviour {
 		obj_PlusButton.SetActive (Visibility);
 		// The parent's click animation is switched on and off together with the plus button, so a
 		// hidden button does not animate.
-		obj_PlusButton.transform.parent.GetComponent<ButtonClickAnimation> ().enabled = Visibility;
+		obj_PlusButton.transform.parent.GetComponent<UIButtonClickAnimation> ().enabled = Visibility;
 	}
 
 	IEnumerator ShowShopPage(float delay = 0){
@@ -515,6 +526,7 @@ public class InGameUIHandler : MonoBehaviour {
 		Airtime_val.SetActive(false);
 		obj_CoinShop.SetActive (true);
 		obj_Free500.SetActive (true);
+		obj_LF.SetActive(true);
 		SetPlusButtonState (false);
 		StartCoroutine(obj_LF.GetComponent<PopUpAnimationHandler>().EntryAnimation(eGameState.LevelFailed));
 		txt_AirTimeLF.text = string.Empty + i_AirtimeVal.ToString ("00.000") + " sec";
@@ -644,6 +656,25 @@ public class InGameUIHandler : MonoBehaviour {
 	}
 
 	public void OnTriggerCarEnter(int carNo,GameObject selecVeh){
+		// -1 is passed before any car has been walked into.
+		if (carNo < 1) {
+			return;
+		}
+		selectedCarNo = carNo;
+		obj_SelectedVehicle = selecVeh;
+		bool unlocked = StaticVariables.strUnlockedVehicles [carNo-1] == '1';
+		obj_Unlocked.SetActive (unlocked);
+		obj_Locked.SetActive (!unlocked);
+		if (unlocked) {
+			// The car walked into is the one Play drives.
+			PlayerPrefs.SetInt ("SelectedVehicle", carNo);
+		} else {
+			txt_BuyVal.text = string.Empty + StaticVariables._BuyCost [carNo-1];
+			txt_VideoVal.text = PlayerPrefs.GetInt ("videoSeen_" + carNo, 0) + "/" + StaticVariables._VideoCount [carNo-1];
+			// Vehicle index 1 is unlocked by sharing, as OnShareSuccess does, instead of buying.
+			obj_ShareUnlockBtn.SetActive (carNo-1 == 1);
+			obj_BuyBtn.SetActive (carNo-1 != 1);
+		}
 	}
 
 	public void OnTriggerCarExit(){
@@ -709,6 +740,10 @@ public class InGameUIHandler : MonoBehaviour {
 
 	private void GamePlay(){
 		obj_SelectedVehicle = InGameCarHandler.instance.GetCharSelected ();
+		// At Awake the scene is still on vehicle selection; after Play (state None) play starts.
+		if (StaticVariables.mGameState != eGameState.VehicleSelection) {
+			ShowInGameAfterLevelsShown ();
+		}
 	}
 
 	private void OnBuyClick(){

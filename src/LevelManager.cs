@@ -11,7 +11,20 @@ public enum eGameState
 	GamerOver,
 	LevelComplete,
 	Drifting,
-	LevelStart
+	LevelStart,
+	None,
+	Menu,
+	VehicleSelection,
+	Shop,
+	FreeCash,
+	Store,
+	Settings,
+	Rate,
+	Share,
+	ModeSelection,
+	LevelSelection,
+	LevelWin,
+	LevelFailed
 }
 public class LevelManager : MonoBehaviour {
 

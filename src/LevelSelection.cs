@@ -10,15 +10,15 @@ public class LevelSelection : MonoBehaviour
 
     void Awake()
     {
-        if (!PlayerPrefs.HasKey("LevelsUnlocked"))
+        if (!PlayerPrefs.HasKey("UnlockedLevels"))
         {
-            PlayerPrefs.SetInt("LevelsUnlocked", 1);
+            PlayerPrefs.SetInt("UnlockedLevels", 1);
         }
-        if (PlayerPrefs.GetInt("LevelsUnlocked") > 1)
+        if (PlayerPrefs.GetInt("UnlockedLevels") > 1)
         {
             // Scroll position grows with progress over 15 levels: 6 unlocked gives 0.4, and 15
             // reaches the end.
-            scrollRect.horizontalNormalizedPosition = (float)(PlayerPrefs.GetInt("LevelsUnlocked")) / 15;
+            scrollRect.horizontalNormalizedPosition = (float)(PlayerPrefs.GetInt("UnlockedLevels")) / 15;
         }
  
     }

@@ -565,7 +565,7 @@ Debug.Log("---- PrevState:::: "+mPrevState);
 	void SetPlusButtonState(bool Visibility)
 	{
 		obj_PlusButton.SetActive(Visibility);
-		obj_PlusButton.transform.parent.GetComponent<ButtonClickAnimation>().enabled = Visibility;return;
+		obj_PlusButton.transform.parent.GetComponent<UIButtonClickAnimation>().enabled = Visibility;return;
 	}
 
 	/// <summary>
@@ -584,9 +584,9 @@ Debug.Log("---- PrevState:::: "+mPrevState);
 		// Waits 1 s after the menu opens. The daily bonus then pops up only if one is available
 		// and not yet claimed (claimed state 0).
 		yield return new WaitForSeconds(1f);
-		if(DailyBonusScript.isDailyBonusAvaliable)
+		if(DailyBonusScript1.isDailyBonusAvaliable)
 		{
-			if(DailyBonusScript.i_DailyBonusClaimedState == 0)
+			if(DailyBonusScript1.i_DailyBonusClaimedState == 0)
 			{
 			StartCoroutine(ShowDailyBonusPage());
 			}
@@ -649,7 +649,7 @@ Debug.Log("---- PrevState:::: "+mPrevState);
 				obj_PlayBtn.GetComponent<Button>().enabled = true;
 				obj_PlayBtn.GetComponent<Button>().interactable = true ;
 				obj_PlayBtn.GetComponent<Image>().raycastTarget = true ;
-				obj_PlayBtn.GetComponent<ButtonClickAnimation>().enabled = true ;
+				obj_PlayBtn.GetComponent<UIButtonClickAnimation>().enabled = true ;
 			}
 			else
 			{
@@ -657,7 +657,7 @@ Debug.Log("---- PrevState:::: "+mPrevState);
 				obj_PlayBtn.GetComponent<Button>().enabled = false;
 				obj_PlayBtn.GetComponent<Button>().interactable = false ;
 				obj_PlayBtn.GetComponent<Image>().raycastTarget = false ;
-				obj_PlayBtn.GetComponent<ButtonClickAnimation>().enabled = false ;
+				obj_PlayBtn.GetComponent<UIButtonClickAnimation>().enabled = false ;
 			}
  		}
 	}

@@ -163,6 +163,12 @@ public class VehicleController : MonoBehaviour
             {
                 obj_Fire.SetActive(true);
             }
+            StaticVariables.mGameState = eGameState.None;
+            StartCoroutine(InGameUIHandler.Instance.ShowLFPage(3.5f));
+        }
+        else if (_col.GetComponent<SurpriseBox>())
+        {
+            _col.GetComponent<SurpriseBox>().CollectBox();
         }
         else if (_col.name.Contains("CameraGoAway_Speed_Max_300"))
         {
@@ -315,7 +321,10 @@ public class VehicleController : MonoBehaviour
             // Reverses the car and halves its speed so it bounces back off the helicopter.
             GetComponent<Rigidbody>().velocity = GetComponent<Rigidbody>().velocity * -0.5f;
         }
-
+        else if (_obj.gameObject.name.Contains("Obstacle") && GameManager._instance)
+        {
+            GameManager._instance.CheckPlayerHealth();
+        }
         else if (_obj.gameObject.name.Contains("SoccerBall") || _obj.gameObject.name.Contains("BowlingPin"))
         {
             // During GamePlay, a prop that already has a Rigidbody got its push in the block
