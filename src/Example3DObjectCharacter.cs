@@ -8,11 +8,6 @@ public class Example3DObjectCharacter : MonoBehaviour
 {
 	public Image[] levels;
 
-	void OnEnable ()
-	{
-		SetOpacityBasedOnEnabledLevels();
-	}
-
 	public void SetOpacityBasedOnEnabledLevels ()
 	{
 		for(int i = 0; i < levels.Length; i++)

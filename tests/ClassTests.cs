@@ -1,0 +1,57 @@
+using UnityEngine;
+using Xunit;
+
+/// <summary>Rules of the classes written for the build that the jobs rest on.</summary>
+public class ClassTests : PlayTest
+{
+	/// <summary>A page's entry animation hands input over only when its tweens have ended; its exit hides the page.</summary>
+	[Fact]
+	public void PopUpPageHandsOverItsStateOnlyWhenItsAnimationEnds ()
+	{
+		Start ("F_Menu");
+		Run ("wait 0.2");
+		Assert.Equal (eGameState.None, StaticVariables.mGameState);
+		Run ("wait 0.4");
+		Assert.Equal (eGameState.Menu, StaticVariables.mGameState);
+		// The daily bonus page opens a second after the menu; closing it leaves the menu in charge.
+		Run ("wait 1", "call UIHandler.OnButtonClick DailyBonusClose", "wait 1");
+		Assert.Equal (eGameState.Menu, StaticVariables.mGameState);
+		Run ("call UIHandler.OnButtonClick Settings", "wait 0.8");
+		Assert.Equal (eGameState.None, StaticVariables.mGameState);
+		Run ("wait 0.4");
+		Assert.False (Find ("MenuPage").activeSelf);
+		Assert.Equal (eGameState.Settings, StaticVariables.mGameState);
+	}
+
+	/// <summary>The car CarSelection hands on is the one InGameCarHandler activates, and the one the parking level drives.</summary>
+	[Fact]
+	public void TheShowroomCarIsTheCarDrivenInTheParkingLevel ()
+	{
+		Start ("MenuPage");
+		Run ("call MenuManager.ShowMenu 2", "call Level1/LoadCurrentLevel.LoadLevel", "call CarSelection.UnlockALLDinos true",
+			"call CarSelection.UpdateIndex true", "call CarSelection.UpdateIndex true", "call CarSelection.GotoLevel", "wait 0.2");
+		Assert.Equal ("InGame", Application.loadedLevelName);
+		Assert.Equal ("Car3", Object.FindObjectOfType<VehicleController> ().name);
+		Assert.Equal ("Car3", GameManager._instance.player.name);
+		Assert.False (Find ("Car2").activeSelf);
+	}
+
+	/// <summary>The game camera settles behind and above its target at the distance and height it was given.</summary>
+	[Fact]
+	public void CameraFollowsItsTarget ()
+	{
+		PlayerPrefsStart ("InGame");
+		Run ("wait 5");
+		CameraSmoothFollow cam = Object.FindObjectOfType<CameraSmoothFollow> ();
+		Transform car = GameManager._instance.player.transform;
+		Assert.Same (car, cam.target);
+		Vector3 wanted = car.position - car.forward * cam.distance + Vector3.up * cam.height;
+		Assert.True (Vector3.Distance (wanted, cam.transform.position) < 0.1f);
+	}
+
+	void PlayerPrefsStart (string scene)
+	{
+		System.IO.File.WriteAllText (prefs, "SelectedLevel\tint\t2\n");
+		Start (scene);
+	}
+}
