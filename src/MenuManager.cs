@@ -74,6 +74,7 @@ public class MenuManager : MonoBehaviour {
 	public void menuplay()
 	{
 		menucar.SetActive(false);
+		allVsCars.SetActive(true);
                 if(AdManager.instance)
                 AdManager.instance.RunActions(AdManager.PageType.LvlSelection,PlayerPrefs.GetInt("SelectedLevel"));
 	}

@@ -24,7 +24,7 @@ public static class MenuPageScene
 		cam.transform.rotation = camForTS.Truck_CamPos[0].transform.rotation;
 
 		GameObject menuCar = SceneKit.Obj ("MenuCar");
-		GameObject showroom = SceneKit.Obj ("ShowroomCars");
+		GameObject showroom = SceneKit.Obj ("ShowroomCars", null, false);
 
 		GameObject canvas = SceneKit.Obj ("Canvas");
 		MenuManager menu = SceneKit.Obj ("MenuManager").AddComponent<MenuManager> ();
