@@ -321,7 +321,7 @@ public class VehicleController : MonoBehaviour
             // Reverses the car and halves its speed so it bounces back off the helicopter.
             GetComponent<Rigidbody>().velocity = GetComponent<Rigidbody>().velocity * -0.5f;
         }
-        else if (_obj.gameObject.name.Contains("Obstacle") && GameManager._instance)
+        else if (_obj.gameObject.name.Contains("Obstacle"))
         {
             GameManager._instance.CheckPlayerHealth();
         }
