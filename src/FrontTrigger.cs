@@ -9,7 +9,7 @@ public class FrontTrigger : MonoBehaviour {
 	
 	}
 	/// <summary>
-	/// Sets isFront on the Parking in the parent; only colliders tagged "FrontTrigger" count.
+	/// Sets isFront (isBack on the back zone) on the Parking in the parent; only colliders tagged "FrontTrigger" count.
 	/// </summary>
 	void OnTriggerEnter(Collider col)
 	{
@@ -23,7 +23,7 @@ public class FrontTrigger : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// Clears isFront when that collider leaves, so Parking stops timing.
+	/// Clears isFront (isBack) when that collider leaves, so Parking stops timing.
 	/// </summary>
 	void OnTriggerExit(Collider colE)
 	{

@@ -5,7 +5,7 @@ using UnityEngine;
 
 public class iTween : MonoBehaviour
 {
-	public enum EaseType { linear, easeInQuad, easeOutQuad, easeInOutQuad, easeInBack, easeOutBack, easeInBounce, easeOutBounce }
+	public enum EaseType { linear, easeInBounce, easeOutBounce }
 	public enum LoopType { none, loop, pingPong }
 
 	enum Kind { Value, Move, Scale, Rotate, Shake }
@@ -226,19 +226,7 @@ public class iTween : MonoBehaviour
 
 	static float Ease (EaseType type, float p)
 	{
-		const float back = 1.70158f;
 		switch (type) {
-		case EaseType.easeInQuad:
-			return p * p;
-		case EaseType.easeOutQuad:
-			return p * (2f - p);
-		case EaseType.easeInOutQuad:
-			return p < 0.5f ? 2f * p * p : 1f - 2f * (1f - p) * (1f - p);
-		case EaseType.easeInBack:
-			return p * p * ((back + 1f) * p - back);
-		case EaseType.easeOutBack:
-			p -= 1f;
-			return p * p * ((back + 1f) * p + back) + 1f;
 		case EaseType.easeInBounce:
 			return 1f - OutBounce (1f - p);
 		case EaseType.easeOutBounce:
