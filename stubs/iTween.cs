@@ -213,7 +213,7 @@ public class iTween : MonoBehaviour
 		return args.Contains (key) ? (GameObject)args [key] : gameObject;
 	}
 
-	// Unclamped, so easings that overshoot (back, bounce) carry through; e == 1 lands exactly on b.
+	// Unclamped, so an easing that overshoots carries through; e == 1 lands exactly on b.
 	static float Lerp (float a, float b, float e)
 	{
 		return e == 1f ? b : a + (b - a) * e;
