@@ -96,7 +96,6 @@ public static class LevelsScene
 		ui._2XButton = SceneKit.Btn (lc, "2XButton");
 		ui.btn_UnlockVehicles_LC = SceneKit.Btn (lc, "UnlockVehiclesLC");
 		ui.obj_bestScore = FMenuScene.Shown (lc, "BestScore", "new best", false);
-		// ShowLFPage never activates its page: it stays active, its panel collapsed until the entry.
 		GameObject lf = ui.obj_LF = FMenuScene.Page<PopUpAnimationHandler> ("LevelFailedPage", go);
 		ui.txt_Rewards_LF = SceneKit.Label (lf, "RewardsLF");
 		ui.txt_LevelsRewards_LF = SceneKit.Label (lf, "LevelRewardsLF");
