@@ -2,9 +2,9 @@
 // place of taps and physics (README lists them).
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Reflection;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
 public static class GamePlayer
@@ -48,6 +48,10 @@ public static class GamePlayer
 		case "exit":
 		case "hit":
 			Touch (words[0], two[0], two.Length > 1 ? two[1] : "");
+			Host.Frame ();
+			break;
+		case "press":
+			Press (rest);
 			Host.Frame ();
 			break;
 		case "key":
@@ -148,7 +152,7 @@ public static class GamePlayer
 			target.SendMessage (kind == "enter" ? "OnTriggerEnter" : "OnTriggerExit", collider);
 	}
 
-	/// <summary>A left-button drag of dx pixels sideways over a few frames.</summary>
+	/// <summary>A left-button drag of dx pixels sideways over a few frames, and the frame after the release.</summary>
 	static void Drag (float dx)
 	{
 		Vector3 start = new Vector3 (400, 300, 0);
@@ -161,6 +165,39 @@ public static class GamePlayer
 		}
 		Input.SetMouse (start + new Vector3 (dx, 0, 0), false);
 		Host.Frame ();
+		Host.Frame ();
+	}
+
+	/// <summary>A tap on OBJECT as the event system delivers it: pointer down, then up, to the enabled components that take them.</summary>
+	static void Press (string objectName)
+	{
+		GameObject target = Named (objectName, true);
+		if (target == null)
+		{
+			Console.WriteLine ("no active object " + objectName);
+			return;
+		}
+		PointerEventData data = new PointerEventData ();
+		foreach (IPointerDownHandler h in target.GetComponents<IPointerDownHandler> ())
+			Deliver (h, () => h.OnPointerDown (data));
+		foreach (IPointerUpHandler h in target.GetComponents<IPointerUpHandler> ())
+			Deliver (h, () => h.OnPointerUp (data));
+	}
+
+	/// <summary>Runs the handler of an enabled component, as the event system does; an exception is printed and play goes on.</summary>
+	static void Deliver (object handler, Action call)
+	{
+		if (handler is Behaviour b && !b.enabled)
+			return;
+		try
+		{
+			call ();
+		}
+		catch (Exception e)
+		{
+			Host.Exceptions.Add (e);
+			Console.WriteLine (e.GetType ().Name + ": " + e.Message);
+		}
 	}
 
 	static void Show (string objectName)

@@ -16,7 +16,6 @@ public class CameraSmoothFollow : MonoBehaviour
 	public float height;
 	public float damping = 5f;
 	public CameraValues[] cameraPoints;
-	public eCameraMode mode;
 
 	private int mPointIndex;
 
@@ -49,7 +48,6 @@ public class CameraSmoothFollow : MonoBehaviour
 	/// </summary>
 	public void ChangeModeOfCamera (eCameraMode _mode, Transform _target)
 	{
-		mode = _mode;
 		if(_target)
 			target = _target;
 	}

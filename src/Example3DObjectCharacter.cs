@@ -8,6 +8,11 @@ public class Example3DObjectCharacter : MonoBehaviour
 {
 	public Image[] levels;
 
+	void Start ()
+	{
+		SetOpacityBasedOnEnabledLevels();
+	}
+
 	public void SetOpacityBasedOnEnabledLevels ()
 	{
 		for(int i = 0; i < levels.Length; i++)

@@ -18,7 +18,7 @@ public class FrontTrigger : MonoBehaviour {
 			if(isBack)
 				GetComponentInParent<Parking>().isBack = true;
 			else
-			GetComponentInParent<Parking>().isFront = true;
+				GetComponentInParent<Parking>().isFront = true;
 			print ("+++ "+col.gameObject.name);
 		}
 	}
@@ -32,7 +32,7 @@ public class FrontTrigger : MonoBehaviour {
 			if(isBack)
 				GetComponentInParent<Parking>().isBack = false;
 			else
-			GetComponentInParent<Parking>().isFront = false;
+				GetComponentInParent<Parking>().isFront = false;
 		}
 	}
 }

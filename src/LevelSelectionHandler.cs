@@ -27,15 +27,10 @@ public class LevelSelectionHandler : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Starts an open level the way UIHandler.LevelsPlay does.
+	/// Starts the level the way UIHandler.LevelsPlay does; Check_BtnVis leaves a locked level's button unpressable.
 	/// </summary>
 	public void OnLevelClick (int level)
 	{
-		if(level > StaticVariables.iUnlockLevels)
-		{
-			Debug.Log("Level " + level + " is locked");
-			return;
-		}
 		StaticVariables.iCurrentLevel = level;
 		StaticVariables.mMode = eMODE.Levels;
 		StaticVariables.str_SceneToLoad = "Levels";

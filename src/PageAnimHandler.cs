@@ -6,22 +6,12 @@ using System.Collections;
 /// </summary>
 public class PageAnimHandler : MonoBehaviour
 {
-	/// <summary>
-	/// Empty means every active TweenHandler under the page.
-	/// </summary>
-	public TweenHandler[] tweens = new TweenHandler[0];
-
-	TweenHandler[] GetTweens ()
-	{
-		return tweens.Length > 0 ? tweens : GetComponentsInChildren<TweenHandler>();
-	}
-
 	public void Call_TweenIn ()
 	{
 		gameObject.SetActive(true);
 		// Cancels a hide still pending from a Call_TweenOut.
 		StopAllCoroutines();
-		foreach(TweenHandler t in GetTweens())
+		foreach(TweenHandler t in GetComponentsInChildren<TweenHandler>())
 			t.Call_Anim();
 	}
 
@@ -29,18 +19,20 @@ public class PageAnimHandler : MonoBehaviour
 	{
 		if(!gameObject.activeInHierarchy)
 			return;
+		TweenHandler[] tweens = GetComponentsInChildren<TweenHandler>();
 		float wait = 0f;
-		foreach(TweenHandler t in GetTweens())
+		foreach(TweenHandler t in tweens)
 		{
 			t.Reverse_Anim();
 			wait = Mathf.Max(wait, t.mf_RevDelay + t.mf_Time);
 		}
-		StartCoroutine(HidePage(wait));
+		StartCoroutine(HidePage(tweens, wait));
 	}
 
-	IEnumerator HidePage (float delay)
+	IEnumerator HidePage (TweenHandler[] tweens, float delay)
 	{
 		yield return new WaitForSeconds(delay);
+		PopUpAnimationHandler.PlaceSlides(tweens);
 		gameObject.SetActive(false);
 	}
 }

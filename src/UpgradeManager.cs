@@ -66,8 +66,8 @@ public class UpgradeManager : MonoBehaviour {
 	void Start () 
 	{
 		Update_CoinsText();
-		// A missing key returns 0, so the first vehicle is shown by default.
-		mi_VehicleID = PlayerPrefs.GetInt ("SelectedVehicle");
+		// "SelectedVehicle" is saved 1-based (1 when unset); the garage counts its vehicles from 0.
+		mi_VehicleID = PlayerPrefs.GetInt ("SelectedVehicle", 1) - 1;
 		Debug.Log ("---- Selected Vehicle:::: " + mi_VehicleID);
 		Call_Page(e_PageState.Upgrade);
 

@@ -6,7 +6,7 @@ using UnityEngine;
 public class iTween : MonoBehaviour
 {
 	public enum EaseType { linear, easeInBounce, easeOutBounce }
-	public enum LoopType { none, loop, pingPong }
+	public enum LoopType { none, pingPong }
 
 	enum Kind { Value, Move, Scale, Rotate, Shake }
 
@@ -99,8 +99,6 @@ public class iTween : MonoBehaviour
 
 	Vector3 Given (Vector3 v)
 	{
-		if (kind == Kind.Move && args.Contains ("position"))
-			v = (Vector3)args ["position"];
 		if (kind == Kind.Scale && args.Contains ("scale"))
 			v = (Vector3)args ["scale"];
 		if (args.Contains ("x"))
@@ -213,7 +211,7 @@ public class iTween : MonoBehaviour
 		return args.Contains (key) ? (GameObject)args [key] : gameObject;
 	}
 
-	// Unclamped, so an easing that overshoots carries through; e == 1 lands exactly on b.
+	// e == 1 lands exactly on b.
 	static float Lerp (float a, float b, float e)
 	{
 		return e == 1f ? b : a + (b - a) * e;

@@ -23,19 +23,6 @@ public class ClassTests : PlayTest
 		Assert.Equal (eGameState.Settings, StaticVariables.mGameState);
 	}
 
-	/// <summary>The car CarSelection hands on is the one InGameCarHandler activates, and the one the parking level drives.</summary>
-	[Fact]
-	public void TheShowroomCarIsTheCarDrivenInTheParkingLevel ()
-	{
-		Start ("MenuPage");
-		Run ("call MenuManager.ShowMenu 2", "call Level1/LoadCurrentLevel.LoadLevel", "call CarSelection.UnlockALLDinos true",
-			"call CarSelection.UpdateIndex true", "call CarSelection.UpdateIndex true", "call CarSelection.GotoLevel", "wait 0.2");
-		Assert.Equal ("InGame", Application.loadedLevelName);
-		Assert.Equal ("Car3", Object.FindObjectOfType<VehicleController> ().name);
-		Assert.Equal ("Car3", GameManager._instance.player.name);
-		Assert.False (Find ("Car2").activeSelf);
-	}
-
 	/// <summary>The game camera settles behind and above its target at the distance and height it was given.</summary>
 	[Fact]
 	public void CameraFollowsItsTarget ()

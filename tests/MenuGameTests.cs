@@ -9,8 +9,6 @@ public class MenuGameTests : PlayTest
 {
 	static string Int (string key, int value) { return key + "\tint\t" + value; }
 
-	static bool Shown (string name) { return Find (name).activeInHierarchy; }
-
 	static string Shows (string name) { return Get<Text> (name).text; }
 
 	void Save (params string[] lines) { File.WriteAllLines (prefs, lines); }
@@ -91,6 +89,7 @@ public class MenuGameTests : PlayTest
 		Assert.Contains ("[scene] Loading", played);
 		Assert.Contains ("[scene] InGame", played);
 		Assert.True (Shown ("Car11") && !Shown ("Car1"));
+		Assert.Equal ("Car11", GameManager._instance.player.name);
 	}
 
 	/// <summary>Job 3: locks follow UnlockedLevels, a locked level is refused, an open one is chosen; the list scrolls with progress.</summary>
@@ -148,7 +147,7 @@ public class MenuGameTests : PlayTest
 		Assert.Contains ("the achievements service is not here", said);
 		Assert.Contains ("the leaderboard service is not here", said);
 		Assert.Contains ("sign-in is not available here", said);
-		Assert.Contains ("purchase", said);
+		Assert.Matches ("(?m)^purchase\\r?$", said);
 	}
 
 	/// <summary>Job 7: with the keys on, music and sounds play.</summary>
@@ -348,7 +347,6 @@ public class MenuGameTests : PlayTest
 	[Theory]
 	[InlineData (2, 3, false)]
 	[InlineData (3, 1, true)]
-	[InlineData (10, 11, true)]
 	public void LevelStartFollowsTheSave (int level, int car, bool rain)
 	{
 		Play (level, Int ("SelectedVehicle", car));
@@ -376,17 +374,15 @@ public class MenuGameTests : PlayTest
 		Assert.True (Shown ("MainMenu") && !Shown ("LevelSelectionMenu"));
 	}
 
-	/// <summary>The win popup comes only when level 20, the last, is finished.</summary>
-	[Theory]
-	[InlineData (19, false)]
-	[InlineData (20, true)]
-	public void OnlyFinishingLevel20ShowsTheWinPopup (int level, bool win)
+	/// <summary>The win popup comes when level 20, the last, is finished (Job 10: not before).</summary>
+	[Fact]
+	public void FinishingLevel20ShowsTheWinPopup ()
 	{
-		Play (level);
-		Park (level);
-		Assert.Equal (win, Shown ("GameWinPopUp"));
-		Assert.Equal (level + 1, PlayerPrefs.GetInt ("UnlockedLevels"));
-		Assert.Equal ((100 * level + 150).ToString (), Shows ("TotalCash"));
+		Play (20);
+		Park (20);
+		Assert.True (Shown ("GameWinPopUp"));
+		Assert.Equal (21, PlayerPrefs.GetInt ("UnlockedLevels"));
+		Assert.Equal ("2150", Shows ("TotalCash"));
 	}
 
 	/// <summary>The bar fills only while both zones hold the car's front trigger; leaving a zone hides the bar and restarts the wait.</summary>

@@ -53,6 +53,9 @@ public abstract class PlayTest : IDisposable
 
 	protected static T Get<T> (string name) { return Find (name).GetComponent<T> (); }
 
+	/// <summary>Whether the object is on screen: it and every parent active.</summary>
+	protected static bool Shown (string name) { return Find (name).activeInHierarchy; }
+
 	public void Dispose ()
 	{
 		Console.SetOut (console);

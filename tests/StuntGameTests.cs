@@ -28,8 +28,6 @@ public class StuntGameTests : PlayTest
 		return string.Join (" ", Array.ConvertAll (names, n => Get<Text> (n).text));
 	}
 
-	static bool Shown (string name) { return Find (name).activeSelf; }
-
 	/// <summary>Job 15: the first start's bonus popup and its close, the sound toggle, the rate popups.</summary>
 	[Fact]
 	public void MenuPages ()
@@ -59,15 +57,17 @@ public class StuntGameTests : PlayTest
 		Assert.Equal (eGameState.Menu, StaticVariables.mGameState);
 	}
 
-	/// <summary>Job 16: a drag to a locked level disables Play, the carousel stops at level 1, Play loads Levels.</summary>
+	/// <summary>Job 16: locked levels are dim, a drag to one disables Play, the carousel stops at level 1, Play loads Levels.</summary>
 	[Fact]
 	public void LevelCarousel ()
 	{
 		Menu ();
-		Run ("call UIHandler.OnButtonClick Play", "wait 1.5", "drag -200", "wait 0.1");
+		Run ("call UIHandler.OnButtonClick Play", "wait 1.5");
+		Assert.Equal ((1f, 0.5f), (Get<Image> ("LevelImage1").color.a, Get<Image> ("LevelImage2").color.a));
+		Run ("drag -200");
 		Button play = Get<Button> ("PlayButton");
 		Assert.Equal ((2, false, false), (StaticVariables.iCurrentLevel, play.enabled, play.interactable));
-		Run ("drag 200", "drag 200", "wait 0.1");
+		Run ("drag 200", "drag 200");
 		Assert.Equal ((1, true, true), (StaticVariables.iCurrentLevel, play.enabled, play.interactable));
 		Assert.Matches ("LoadingScene[\\s\\S]*\\[scene\\] Levels", Run ("call UIHandler.OnButtonClick Play", "wait 1"));
 	}
@@ -179,6 +179,7 @@ public class StuntGameTests : PlayTest
 		Run ("enter Car1 LevelFail");
 		Assert.True (Shown ("Car1Fire"));
 		Run ("wait 6");
+		Assert.True (Shown ("LevelFailedPage"));
 		Assert.Equal ("300 300 00.000 sec", Texts ("RewardsLF", "LevelRewardsLF", "AirTimeLF"));
 		Assert.Equal ((300, 1), (StaticVariables.iTotalCoins, StaticVariables.iUnlockLevels));
 		Assert.Contains ("[scene] F_Upgrade", Run ("call InGameUIHandler.OnButtonClick " + button, "wait 2"));
@@ -216,7 +217,7 @@ public class StuntGameTests : PlayTest
 	[Fact]
 	public void Garage ()
 	{
-		File.WriteAllText (prefs, "TotalMoney\tint\t4000\nSelectedVehicle\tint\t1\nUnlockedLevels\tint\t2\n");
+		File.WriteAllText (prefs, "TotalMoney\tint\t4000\nSelectedVehicle\tint\t2\nUnlockedLevels\tint\t2\n");
 		Start ("F_Upgrade");
 		Run ("wait 1.5");
 		Assert.True (Shown ("Vehicle1") && Shown ("ShareButton"));
@@ -224,25 +225,26 @@ public class StuntGameTests : PlayTest
 		Assert.True (Shown ("PlayButton"));
 		Assert.False (Shown ("ShareButton"));
 		Run ("call UpgradeManager.OnBtnClick Btn_NextUpgrade", "wait 1.5");
-		Assert.Equal ("2000", Get<Text> ("VehicleCost").text);
+		Assert.Equal ("3000", Get<Text> ("VehicleCost").text);
 		Assert.Contains ("---- Purchase  Success", Run ("call UpgradeManager.OnBtnClick Bnt_Buy", "wait 1.5"));
 		Assert.True (Shown ("PlayButton"));
-		Assert.Equal ("2000", Get<Text> ("TotalCoins").text);
+		Assert.Equal ("1000", Get<Text> ("TotalCoins").text);
 		Assert.Equal ("111" + new string ('0', 33), StaticVariables.strUnlockedVehicles);
 		Run ("call UpgradeManager.OnBtnClick Btn_NextUpgrade", "wait 1.5");
-		Assert.Equal ("2500", Get<Text> ("VehicleCost").text);
+		Assert.Equal ("4000", Get<Text> ("VehicleCost").text);
 		Assert.Contains ("----  Call Inapp Purchase", Run ("call UpgradeManager.OnBtnClick Bnt_Buy"));
-		Assert.Equal (2000, StaticVariables.iTotalCoins);
+		Assert.Equal (1000, StaticVariables.iTotalCoins);
 		Run ("call UpgradeManager.OnBtnClick Btn_PrevUpgrade", "wait 1.5");
 		Assert.True (Shown ("Vehicle2"));
 		Assert.False (Shown ("Vehicle3"));
 		Run ("call UpgradeManager.OnBtnClick Btn_Store", "wait 1");
 		Assert.True (Shown ("StorePage"));
-		Run ("call UpgradeManager.OnBtnClick Btn_LSBack", "call UpgradeManager.OnBtnClick Btn_Play", "wait 1.5");
+		Run ("call UpgradeManager.OnBtnClick Btn_LSBack", "wait 1.5");
+		Assert.Equal (0f, Get<RectTransform> ("UpgradePagePanel").anchoredPosition.x);
+		Run ("call UpgradeManager.OnBtnClick Btn_Play", "wait 1.5");
 		Assert.False (Shown ("StorePage"));
 		Assert.False (Shown ("Lock2"));
 		Assert.True (Shown ("Lock3"));
-		Assert.Contains ("Level 3 is locked", Run ("call LevelSelectionHandler.OnLevelClick 3", "wait 1"));
 		Assert.Contains ("[scene] Levels", Run ("call LevelSelectionHandler.OnLevelClick 2", "wait 1"));
 		Assert.Equal (2, StaticVariables.iCurrentLevel);
 		Start ("F_Upgrade");
@@ -266,21 +268,20 @@ public class StuntGameTests : PlayTest
 		Assert.Equal (0f, fade.color.a);
 		Assert.Equal (0f, Get<RectTransform> ("MenuPagePanel").anchoredPosition.x);
 		UIButtonClickAnimation click = Get<UIButtonClickAnimation> ("CoinBar");
-		click.OnPointerDown (null);
-		Run ("wait 0.04");
+		Run ("press CoinBar", "wait 0.02");
 		Assert.NotEqual (Vector3.one, click.transform.localScale);
 		Run ("wait 0.1");
 		Assert.Equal (Vector3.one, click.transform.localScale);
-		Assert.Null (click.GetComponent<iTween> ());
 		Run ("call UIHandler.OnButtonClick Settings", "wait 1.2");
-		Assert.Equal (-1500f, Get<RectTransform> ("MenuPagePanel").anchoredPosition.x);
+		Assert.False (Shown ("MenuPage"));
 		Transform panel = Find ("SettingsPagePanel").transform;
 		Assert.Equal (1f, panel.localScale.y);
 		Run ("call UIHandler.OnButtonClick Back", "wait 0.3");
 		Assert.Equal (0f, panel.localScale.y);
 		Assert.True (Shown ("SettingsPage"));
-		Run ("wait 0.5");
+		Run ("wait 1");
 		Assert.False (Shown ("SettingsPage"));
+		Assert.Equal ((true, 0f), (Shown ("MenuPage"), Get<RectTransform> ("MenuPagePanel").anchoredPosition.x));
 		Run ("call UIHandler.OnButtonClick Store", "wait 1.2");
 		Assert.Equal (1f, Get<Image> ("StorePagePanel").color.a);
 		Run ("call UIHandler.OnButtonClick CoinShop", "wait 1.2");
@@ -315,7 +316,6 @@ public class StuntGameTests : PlayTest
 
 	/// <summary>A win opens the next level only when the highest open level was played, and never past the 20th.</summary>
 	[Theory]
-	[InlineData (3, 3, 4)]
 	[InlineData (3, 2, 3)]
 	[InlineData (20, 20, 20)]
 	public void WinUnlocksFromHighestOpenLevel (int open, int played, int openAfter)

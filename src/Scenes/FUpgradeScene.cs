@@ -36,12 +36,9 @@ public static class FUpgradeScene
 		um.mt_ShowcasePos = Point ("ShowcasePoint", um.mg_VehicleObj, 0f);
 		um.mt_EndPoint = Point ("EndPoint", um.mg_VehicleObj, 10f);
 		um.mg_Vehicles = new GameObject[36];
-		um.mi_VehicleCost = new int[36];
+		um.mi_VehicleCost = StaticVariables._BuyCost;
 		for (int i = 0; i < 36; i++)
-		{
 			um.mg_Vehicles[i] = FMenuScene.Shown (um.mg_VehicleObj, "Vehicle" + i, "vehicle " + i, false);
-			um.mi_VehicleCost[i] = i < 2 ? 0 : 1000 + 500 * i;
-		}
 
 		um.Text_TotalCoins = SceneKit.Label (ui, "TotalCoins");
 		um.Text_InappText = new Text[0];

@@ -175,16 +175,6 @@ namespace UnityEngine
 			invokes.Add (new Pending { owner = owner, method = method, at = Time.time + time });
 		}
 
-		internal static void CancelInvokes (MonoBehaviour owner, string method)
-		{
-			invokes.RemoveAll (p => p.owner == owner && (method == null || p.method == method));
-		}
-
-		internal static bool IsInvoking (MonoBehaviour owner, string method)
-		{
-			return invokes.Exists (p => p.owner == owner && p.method == method);
-		}
-
 		internal static Coroutine StartCoroutine (MonoBehaviour owner, IEnumerator routine)
 		{
 			if (routine == null)
@@ -263,12 +253,8 @@ namespace UnityEngine
 			}
 			else if (obj is Component c)
 			{
-				if (c is Behaviour b && b.awoken)
-				{
-					if (b.enabled && b.gameObject.activeInHierarchy)
-						Send (b, "OnDisable");
-					Send (b, "OnDestroy");
-				}
+				if (c is Behaviour b && b.awoken && b.enabled && b.gameObject.activeInHierarchy)
+					Send (b, "OnDisable");
 				c.destroyed = true;
 				if (!(c is Transform))
 					c.gameObject.components.Remove (c);

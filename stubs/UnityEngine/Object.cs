@@ -153,12 +153,6 @@ namespace UnityEngine
 			return found.ToArray ();
 		}
 
-		public T GetComponentInChildren<T> (bool includeInactive = false)
-		{
-			T[] all = GetComponentsInChildren<T> (includeInactive);
-			return all.Length > 0 ? all[0] : default (T);
-		}
-
 		public T[] GetComponentsInChildren<T> (bool includeInactive = false)
 		{
 			List<GameObject> tree = new List<GameObject> ();
@@ -201,13 +195,10 @@ namespace UnityEngine
 		public GameObject gameObject { get; internal set; }
 		public Transform transform { get { return gameObject.transform; } }
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
-		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 
 		internal virtual void Reset () { }
 
 		public T GetComponent<T> () { return gameObject.GetComponent<T> (); }
-		public Component GetComponent (Type type) { return gameObject.GetComponent (type); }
-		public T GetComponentInChildren<T> (bool includeInactive = false) { return gameObject.GetComponentInChildren<T> (includeInactive); }
 		public T[] GetComponentsInChildren<T> (bool includeInactive = false) { return gameObject.GetComponentsInChildren<T> (includeInactive); }
 
 		public T GetComponentInParent<T> ()
@@ -255,9 +246,6 @@ namespace UnityEngine
 	public class MonoBehaviour : Behaviour
 	{
 		public void Invoke (string methodName, float time) { Host.AddInvoke (this, methodName, time); }
-		public void CancelInvoke () { Host.CancelInvokes (this, null); }
-		public void CancelInvoke (string methodName) { Host.CancelInvokes (this, methodName); }
-		public bool IsInvoking (string methodName) { return Host.IsInvoking (this, methodName); }
 
 		public Coroutine StartCoroutine (IEnumerator routine) { return Host.StartCoroutine (this, routine); }
 

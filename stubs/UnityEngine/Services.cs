@@ -14,7 +14,8 @@ namespace UnityEngine
 		public static float deltaTime { get { return 0.02f * timeScale; } }
 	}
 
-	public enum KeyCode { None, A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z, Space, Return, Escape }
+	/// <summary>The keys the game reads.</summary>
+	public enum KeyCode { P }
 
 	public static class Input
 	{
@@ -23,7 +24,6 @@ namespace UnityEngine
 
 		public static bool GetKeyDown (KeyCode key) { return Host.keysDown.Contains (key); }
 		public static bool GetMouseButtonDown (int button) { return button == 0 && downNow; }
-		public static bool GetMouseButton (int button) { return button == 0 && held; }
 		public static bool GetMouseButtonUp (int button) { return button == 0 && upNow; }
 
 		/// <summary>The host's part: a key held down for the next frame.</summary>
@@ -45,7 +45,6 @@ namespace UnityEngine
 	public static class Debug
 	{
 		public static void Log (object message) { Console.WriteLine (message); }
-		public static void LogWarning (object message) { Console.WriteLine (message); }
 		public static void LogError (object message) { Console.WriteLine (message); }
 	}
 
@@ -65,7 +64,7 @@ namespace UnityEngine
 			{
 				string[] p = line.Split ('\t');
 				if (p.Length == 3)
-					values[p[0]] = p[1] == "int" ? int.Parse (p[2]) : p[1] == "float" ? float.Parse (p[2], System.Globalization.CultureInfo.InvariantCulture) : (object)p[2];
+					values[p[0]] = p[1] == "int" ? int.Parse (p[2]) : (object)p[2];
 			}
 		}
 
@@ -78,22 +77,18 @@ namespace UnityEngine
 		static T Get<T> (string key, T defaultValue) { return values.TryGetValue (key, out object v) && v is T t ? t : defaultValue; }
 
 		public static int GetInt (string key, int defaultValue = 0) { return Get (key, defaultValue); }
-		public static float GetFloat (string key, float defaultValue = 0f) { return Get (key, defaultValue); }
 		public static string GetString (string key, string defaultValue = "") { return Get (key, defaultValue); }
 		public static void SetInt (string key, int value) { Set (key, value); }
-		public static void SetFloat (string key, float value) { Set (key, value); }
 		public static void SetString (string key, string value) { Set (key, value); }
 		public static bool HasKey (string key) { return values.ContainsKey (key); }
-		public static void DeleteKey (string key) { values.Remove (key); Save (); }
-		public static void DeleteAll () { values.Clear (); Save (); }
 
-		public static void Save ()
+		static void Save ()
 		{
 			if (file == null)
 				return;
 			List<string> lines = new List<string> ();
 			foreach (KeyValuePair<string, object> kv in values)
-				lines.Add (kv.Key + "\t" + (kv.Value is int ? "int" : kv.Value is float ? "float" : "string") + "\t" + Convert.ToString (kv.Value, System.Globalization.CultureInfo.InvariantCulture));
+				lines.Add (kv.Key + "\t" + (kv.Value is int ? "int" : "string") + "\t" + Convert.ToString (kv.Value, System.Globalization.CultureInfo.InvariantCulture));
 			File.WriteAllLines (file, lines);
 		}
 
@@ -137,7 +132,7 @@ namespace UnityEngine
 	public class Rigidbody : Component
 	{
 		public bool isKinematic;
-		public float mass = 1f;
+		float mass = 1f;
 		public Vector3 velocity;
 
 		/// <summary>A force applied for one 0.02 s physics step changes the velocity by force * step / mass.</summary>
@@ -178,7 +173,7 @@ namespace UnityEngine
 
 namespace UnityEngine.SceneManagement
 {
-	public enum LoadSceneMode { Single, Additive }
+	public enum LoadSceneMode { Single }
 
 	public static class SceneManager
 	{
