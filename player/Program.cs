@@ -130,8 +130,7 @@ public static class GamePlayer
 		}
 		catch (TargetInvocationException e)
 		{
-			Host.Exceptions.Add (e.InnerException);
-			Console.WriteLine (e.InnerException.GetType ().Name + ": " + e.InnerException.Message);
+			Host.Report (e.InnerException);
 		}
 	}
 
@@ -195,8 +194,7 @@ public static class GamePlayer
 		}
 		catch (Exception e)
 		{
-			Host.Exceptions.Add (e);
-			Console.WriteLine (e.GetType ().Name + ": " + e.Message);
+			Host.Report (e);
 		}
 	}
 

@@ -163,7 +163,8 @@ namespace UnityEngine
 			}
 		}
 
-		internal static void Report (Exception e)
+		/// <summary>Logs a script's exception as the engine does; play goes on.</summary>
+		public static void Report (Exception e)
 		{
 			Exceptions.Add (e);
 			string at = e.StackTrace == null ? "" : e.StackTrace.Split ('\n')[0].Trim ();
