@@ -58,7 +58,7 @@ public class CarSelection : MonoBehaviour
 		}
 		else
 		{
-			for(int i=1;i<11;i++)
+			for(int i=1;i<12;i++)
 			{
 				PlayerPrefs.SetString("DinoUnlocked"+i,"false");
 			}

@@ -4,8 +4,8 @@ using UnityEngine.UI;
 
 /// <summary>
 /// Seven-day login bonus kept entirely in PlayerPrefs. Previousvalue is one past the day offset of
-/// the last claim, TotalDays is the day of month the streak is counted from, and DifferentDate is
-/// today's offset from it.
+/// the last paid day, TotalDays is the day of month the streak is counted from, and DifferentDate is
+/// today's offset from it, ValueToAdd counting the days of the months before.
 /// </summary>
 public class DailyBonusScript1 : MonoBehaviour
 {
@@ -42,8 +42,8 @@ public class DailyBonusScript1 : MonoBehaviour
         // Formatting with D1 and parsing back just yields the month as 1..12.
         string date_string = string.Format("{0:D1}", currentdate.Month);
         int month_num = Int32.Parse(date_string);
-        // TempForMonth stays 0 until the first claim, so the month is re-recorded on each start
-        // until then.
+        // TempForMonth stays 0 until the first bonus is paid, so the month is re-recorded on each
+        // start until then.
         if (PlayerPrefs.GetInt("TempForMonth") == 0)
         {
             Debug.Log("FirstMonth");
@@ -54,6 +54,7 @@ public class DailyBonusScript1 : MonoBehaviour
         if(PlayerPrefs.GetInt("MonthNumber") > month_num)
         {
             Debug.Log("Dec Month");
+            PlayerPrefs.SetInt("ValueToAdd", PlayerPrefs.GetInt("Previousvalue") + (PlayerPrefs.GetInt("TotalDays")-1));
             PlayerPrefs.SetInt("MonthNumber",month_num);
     
         }
@@ -67,7 +68,7 @@ public class DailyBonusScript1 : MonoBehaviour
         string day_string = string.Format("{0:D1}",currentdate.Day);
         int day_num = Int32.Parse(day_string);
         Debug.Log("DayNumber"+day_num);
-        // While no claim is recorded and the last offset was 0, the streak start moves to today's
+        // While no paid day is recorded and the last offset was 0, the streak start moves to today's
         // day of month.
         if(PlayerPrefs.GetInt("DifferentDate")==0 && PlayerPrefs.GetInt("Previousvalue")==0)
         {
@@ -75,13 +76,13 @@ public class DailyBonusScript1 : MonoBehaviour
               PlayerPrefs.SetInt("TotalDays",day_num);
       
         }
-        PlayerPrefs.SetInt("DifferentDate", day_num-PlayerPrefs.GetInt("TotalDays") );
+        PlayerPrefs.SetInt("DifferentDate", day_num-PlayerPrefs.GetInt("TotalDays")+PlayerPrefs.GetInt("ValueToAdd") );
          Debug.Log("DifferentDate" + PlayerPrefs.GetInt("DifferentDate"));
         
-        // Example: the streak started on day 10 and was claimed there, so Previousvalue is 1. On
+        // Example: the streak started on day 10 and was paid there, so Previousvalue is 1. On
         // day 11 the offset is 1, equal, and CurrentDayCount steps up. On day 13 it is 3, greater,
         // and the count restarts at 1. A second visit on day 10 gives 0, less, and no bonus is
-        // paid since the claim cleared CallTheDailyBonus.
+        // paid since the payout cleared CallTheDailyBonus.
         if(PlayerPrefs.GetInt("DifferentDate") == PlayerPrefs.GetInt("Previousvalue"))
         {
             Debug.Log("NotSkippedDay");
@@ -99,8 +100,8 @@ public class DailyBonusScript1 : MonoBehaviour
         {
             Debug.Log("Dont Call The Bonus Page");
         }
-        // Coins are added here when the scene starts, not on claim; the claim button only shows
-        // the mark and records the claim.
+        // Coins are added here when the scene starts, not on claim, and the day is recorded with
+        // them, so a new start before the claim pays nothing more; the claim button shows the mark.
         if(PlayerPrefs.GetInt("CallTheDailyBonus")==1)
         {
             Debug.Log("Call The Bonus Page");
@@ -164,6 +165,9 @@ public class DailyBonusScript1 : MonoBehaviour
                 DayilyBonusText.text = "700";
             }
             PlayerPrefs.SetInt("CanPlayDailyChallenge",1);
+            PlayerPrefs.SetInt("Previousvalue",1+PlayerPrefs.GetInt("DifferentDate") );
+            PlayerPrefs.SetInt("TempForMonth",1);
+            PlayerPrefs.SetInt("CallTheDailyBonus",0);
             Debug.Log("Call The Bonus Page");
         }
         Debug.Log("PReviousValue" + PlayerPrefs.GetInt("Previousvalue"));

@@ -117,7 +117,8 @@ public class InGameUiManager : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Shows the popup for 2 seconds, shrinks it over 0.5s, then hides it once the shrink ends.
+	/// Shows the popup for 2 seconds, shrinks it over 0.5s, then hides it once the shrink ends and
+	/// gives the image back its size for the next pop-in.
 	/// </summary>
 	IEnumerator DisableBluePrintObj()
 	{
@@ -125,5 +126,6 @@ public class InGameUiManager : MonoBehaviour {
 		iTween.ScaleTo (bluePrintImage.gameObject, iTween.Hash ("x", 0, "y", 0, "time",0.5f, "delay", 0, "easetype", iTween.EaseType.easeInBounce));
 		yield return new WaitForSeconds(0.5f);
 		allPages [5].SetActive (false);
+		bluePrintImage.transform.localScale = Vector3.one;
 	}
 }

@@ -23,8 +23,7 @@ public class LevelComplete : MonoBehaviour {
 			// For example, levelScore 200 adds 350 to TotalMoney.
 			PlayerPrefs.SetInt("TotalMoney",PlayerPrefs.GetInt("TotalMoney")+LevelManager._instance.levelScore + 150);
 			totalCash.text = PlayerPrefs.GetInt("TotalMoney").ToString ();
-			// Adds the whole TotalMoney balance to totalScore, not just this level's earnings.
-			PlayerPrefs.SetInt("totalScore", PlayerPrefs.GetInt ("totalScore") + PlayerPrefs.GetInt("TotalMoney"));
+			PlayerPrefs.SetInt("totalScore", PlayerPrefs.GetInt ("totalScore") + LevelManager._instance.levelScore + 150);
 		}
 
 		if (AdManager.instance) {

@@ -62,6 +62,7 @@ public class MenuManager : MonoBehaviour {
 	/// </summary>
 	public void ShowMenu(int menu)
 	{
+		if(SoundManager._instance)
 		SoundManager._instance.PlaySound(0);
 		for(int i = 0; i < AllMenus.Length; i++)
         {

@@ -19,20 +19,18 @@ public class PageAnimHandler : MonoBehaviour
 	{
 		if(!gameObject.activeInHierarchy)
 			return;
-		TweenHandler[] tweens = GetComponentsInChildren<TweenHandler>();
 		float wait = 0f;
-		foreach(TweenHandler t in tweens)
+		foreach(TweenHandler t in GetComponentsInChildren<TweenHandler>())
 		{
 			t.Reverse_Anim();
 			wait = Mathf.Max(wait, t.mf_RevDelay + t.mf_Time);
 		}
-		StartCoroutine(HidePage(tweens, wait));
+		StartCoroutine(HidePage(wait));
 	}
 
-	IEnumerator HidePage (TweenHandler[] tweens, float delay)
+	IEnumerator HidePage (float delay)
 	{
 		yield return new WaitForSeconds(delay);
-		PopUpAnimationHandler.PlaceSlides(tweens);
 		gameObject.SetActive(false);
 	}
 }

@@ -24,25 +24,13 @@ public class PopUpAnimationHandler : MonoBehaviour
 
 	public IEnumerator ExitAnimation ()
 	{
-		TweenHandler[] tweens = GetComponentsInChildren<TweenHandler>();
 		float wait = 0f;
-		foreach(TweenHandler t in tweens)
+		foreach(TweenHandler t in GetComponentsInChildren<TweenHandler>())
 		{
 			t.Reverse_Anim();
 			wait = Mathf.Max(wait, t.mf_RevDelay + t.mf_Time);
 		}
 		yield return new WaitForSeconds(wait);
-		PlaceSlides(tweens);
 		gameObject.SetActive(false);
-	}
-
-	/// <summary>
-	/// Puts each slide back at the place it took, which TweenHandler takes again on the next enable.
-	/// </summary>
-	public static void PlaceSlides (TweenHandler[] tweens)
-	{
-		foreach(TweenHandler t in tweens)
-			if(t.m_EffectType == TweenHandler.e_EffectType.Slide)
-				t.m_rect.anchoredPosition = t.mv_PosVec;
 	}
 }

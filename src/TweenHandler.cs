@@ -43,6 +43,7 @@ public class TweenHandler : MonoBehaviour
     public RectTransform    m_rect;
 	public Vector2 mv_PosVec;
 	public Color    mc_Originalcolor = Color.white;
+	private bool mb_PosTaken;
 
 	// Use this for initialization
 	void OnEnable ()
@@ -67,10 +68,12 @@ public class TweenHandler : MonoBehaviour
 		// This are the Initial Setups if we dont setup initial position.
 		if (m_EffectType == e_EffectType.Slide) 
 		{
-            // The designed position is captured before the element is pushed off screen; Call_Anim
-            // slides back to it. If this ran after the push, the element would return to the
-            // off-screen spot.
-            mv_PosVec = m_rect.anchoredPosition;
+            // The designed position is captured on the first enable, before the element is pushed
+            // off screen; Call_Anim slides back to it. A later enable finds the element where
+            // Reverse_Anim left it, off screen, so it is not captured again.
+            if (!mb_PosTaken)
+                mv_PosVec = m_rect.anchoredPosition;
+            mb_PosTaken = true;
 
 			if (m_SlideFrom == e_SlideFrom.Left) 
 			{

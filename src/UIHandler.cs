@@ -582,9 +582,9 @@ Debug.Log("---- PrevState:::: "+mPrevState);
 		SetSocialButtonVisibility();
 
 		// Waits 1 s after the menu opens. The daily bonus then pops up only if one is available
-		// and not yet claimed (claimed state 0).
+		// and not yet claimed (claimed state 0), and the menu still has input.
 		yield return new WaitForSeconds(1f);
-		if(DailyBonusScript1.isDailyBonusAvaliable)
+		if(DailyBonusScript1.isDailyBonusAvaliable && StaticVariables.mGameState == eGameState.Menu)
 		{
 			if(DailyBonusScript1.i_DailyBonusClaimedState == 0)
 			{
@@ -683,6 +683,7 @@ Debug.Log("---- PrevState:::: "+mPrevState);
 	{
 		yield return new WaitForSeconds(delay);
 		StaticVariables.mGameState = eGameState.None;
+		SetPlusButtonState(true);
 		obj_Store.SetActive (true);
 		StartCoroutine(obj_Store.GetComponent<PopUpAnimationHandler>().EntryAnimation (eGameState.Store));
 	}
@@ -728,6 +729,7 @@ Debug.Log("---- PrevState:::: "+mPrevState);
 	{
 		yield return new WaitForSeconds(delay);
 		StaticVariables.mGameState = eGameState.None;
+		SetPlusButtonState(true);
 		obj_Settings.SetActive (true);
 		StartCoroutine(obj_Settings.GetComponent<PopUpAnimationHandler>().EntryAnimation (eGameState.Settings));
 	}

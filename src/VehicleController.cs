@@ -363,12 +363,12 @@ public class VehicleController : MonoBehaviour
         }
     }
     /// <summary>
-    /// Accumulated airtime in seconds. It is never reset here, so later jumps keep adding to the
-    /// same total.
+    /// Airtime of the current jump in seconds; each jump counts from 0.
     /// </summary>
     float Val = 0.0f;
     public void AirTimeStart()
     {
+        Val = 0.0f;
         InGameUIHandler.Instance.EnableAirTime();
         isStartAirtime = true;
     }

@@ -111,7 +111,7 @@ public class MenuGameTests : PlayTest
 		Assert.True (Shown ("CarSelectionMenu") && !Shown ("LevelSelectionMenu"));
 	}
 
-	/// <summary>Job 4: the first day's bonus pays 100 on opening; the claim ticks day 1, shows day 2's box and records the claim.</summary>
+	/// <summary>Job 4: the first day's bonus pays 100 on opening, once, even before the claim; the claim ticks day 1, shows day 2's box and records the claim.</summary>
 	[Fact]
 	public void Job04DailyBonus ()
 	{
@@ -119,6 +119,8 @@ public class MenuGameTests : PlayTest
 		Assert.Contains ("[scene] pubg dailybonus", Run ("call MenuManager.LoadDailyBonus", "wait 0.1"));
 		Assert.Equal ("100", Shows ("BonusAmount"));
 		Assert.Equal (100, PlayerPrefs.GetInt ("TotalMoney"));
+		Assert.Contains ("Dont Call The Bonus Page", Start ("pubg dailybonus"));
+		Assert.Equal ((100, 1), (PlayerPrefs.GetInt ("TotalMoney"), PlayerPrefs.GetInt ("CurrentDayCount")));
 		Assert.False (Shown ("Day1Tick"));
 		Run ("call DailyBonusScript1.DailyFunction ClaimBtn");
 		Assert.True (Shown ("Day1Tick") && Shown ("Day2Box") && Shown ("RightMark") && Shown ("ClaimParticle"));
@@ -268,6 +270,8 @@ public class MenuGameTests : PlayTest
 		Run ("wait 3");
 		Assert.False (Shown ("BluePrintPage"));
 		Assert.Null (Find ("LuckyBox"));
+		Run ("call InGameUiManager.ShowBluePrint", "wait 0.6");
+		Assert.Equal (Vector3.one, Find ("BluePrintImage").transform.localScale);
 	}
 
 	/// <summary>Job 14: the start smoke is removed after its 3 s.</summary>
@@ -329,6 +333,17 @@ public class MenuGameTests : PlayTest
 		Start ("pubg dailybonus");
 		Assert.Equal ("400", Shows ("BonusAmount"));
 		Assert.Equal (1700, PlayerPrefs.GetInt ("TotalMoney"));
+	}
+
+	/// <summary>A streak paid up to the end of last month: today, early in this month, pays a bonus again.</summary>
+	[Fact]
+	public void DailyBonusPaysAgainInTheNextMonth ()
+	{
+		DateTime today = DateTime.UtcNow;
+		Save (Int ("TempForMonth", 1), Int ("MonthNumber", today.AddMonths (-1).Month), Int ("Previousvalue", 3), Int ("CurrentDayCount", 3),
+			Int ("TotalDays", today.Day + 1), Int ("DifferentDate", 2), Int ("TotalMoney", 1000));
+		Start ("pubg dailybonus");
+		Assert.True (PlayerPrefs.GetInt ("TotalMoney") > 1000);
 	}
 
 	/// <summary>One coin short of the price opens the shop and buys nothing.</summary>

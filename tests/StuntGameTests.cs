@@ -137,6 +137,8 @@ public class StuntGameTests : PlayTest
 		Find ("Car1").GetComponent<Rigidbody> ().velocity = new Vector3 (0f, 0f, 10f);
 		Run ("hit Car1 SoccerBall", "wait 1");
 		Assert.Equal ("2.020 sec", Get<Text> ("AirTimeText").text);
+		Run ("enter Car1 JumpEntryCamera", "hit Car1 Ground", "wait 1");
+		Assert.Equal ("1.040 sec", Get<Text> ("AirTimeText").text);
 		Assert.Equal (new Vector3 (0f, 0f, 20f), Get<Rigidbody> ("SoccerBall").velocity);
 		Run ("hit Car1 Helicopter");
 		Assert.True (Shown ("Car1Fire"));
@@ -326,6 +328,16 @@ public class StuntGameTests : PlayTest
 		StaticVariables.iCurrentLevel = played;
 		Run ("enter Car1 Finish", "wait 4.1");
 		Assert.Equal (openAfter, StaticVariables.iUnlockLevels);
+	}
+
+	/// <summary>The bonus popup stays away when the player has left the menu within its first second.</summary>
+	[Fact]
+	public void BonusPopupWaitsForTheMenu ()
+	{
+		Start ("F_Menu");
+		Run ("wait 0.7", "call UIHandler.OnButtonClick Settings", "wait 2");
+		Assert.False (Shown ("DailyBonusPage"));
+		Assert.Equal (eGameState.Settings, StaticVariables.mGameState);
 	}
 
 	/// <summary>The coin shop's Back returns to the page it was opened from.</summary>
