@@ -248,8 +248,9 @@ public class DailyBonusScript1 : MonoBehaviour
     {
         i_DailyBonusClaimedState = 1;
         
-        // Storing offset+1 makes the next day's offset equal Previousvalue, continuing the streak;
-        // clearing CallTheDailyBonus stops a repeat payout on the same day.
+        // Records again what the payout recorded: storing offset+1 makes the next day's offset
+        // equal Previousvalue, continuing the streak; clearing CallTheDailyBonus stops a repeat
+        // payout on the same day.
         PlayerPrefs.SetInt("Previousvalue",1+PlayerPrefs.GetInt("DifferentDate") );
         PlayerPrefs.SetInt("TempForMonth",1);
         PlayerPrefs.SetInt("CallTheDailyBonus",0);
