@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Rules of the classes written for the build that the jobs rest on.</summary>
+/// <summary>Rules of the classes written for the build that the games rest on.</summary>
 public class ClassTests : PlayTest
 {
 	/// <summary>A page's entry animation hands input over only when its tweens have ended; its exit hides the page.</summary>

@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>The menu game and its parking level (jobs 1 to 14) run from the player, then the rules they rest on.</summary>
+/// <summary>The menu game and its parking level run from the player, then the rules they rest on.</summary>
 public class MenuGameTests : PlayTest
 {
 	static string Int (string key, int value) { return key + "\tint\t" + value; }
@@ -41,11 +41,11 @@ public class MenuGameTests : PlayTest
 			Int ("TotalDays", today.Day - offset), Int ("DifferentDate", previous - 1), Int ("TotalMoney", 1000));
 	}
 
-	// ---- the jobs
+	// ---- played from the player
 
-	/// <summary>Job 1: a first start saves sound, music, car 1 and level 1, plays the menu music and shows the main menu; pages and cars switch.</summary>
+	/// <summary>A first start saves sound, music, car 1 and level 1, plays the menu music and shows the main menu; pages and cars switch.</summary>
 	[Fact]
-	public void Job01FirstStart ()
+	public void FirstStart ()
 	{
 		Assert.Contains ("playing bg sound", Start ("MenuPage"));
 		Assert.True (Shown ("MenuCar") && !Shown ("ShowroomCars"));
@@ -66,9 +66,9 @@ public class MenuGameTests : PlayTest
 		Assert.True (!Shown ("MenuCar") && Shown ("ShowroomCars"));
 	}
 
-	/// <summary>Job 2: browsing clamps to cars 1..11, a locked car shows price and Buy, buying takes exactly its price, Play hands the car to InGame.</summary>
+	/// <summary>Browsing clamps to cars 1..11, a locked car shows price and Buy, buying takes exactly its price, Play hands the car to InGame.</summary>
 	[Fact]
-	public void Job02CarShowroom ()
+	public void CarShowroom ()
 	{
 		Save (Int ("TotalMoney", 500));
 		Start ("MenuPage");
@@ -92,9 +92,9 @@ public class MenuGameTests : PlayTest
 		Assert.Equal ("Car11", GameManager._instance.player.name);
 	}
 
-	/// <summary>Job 3: locks follow UnlockedLevels, a locked level is refused, an open one is chosen; the list scrolls with progress.</summary>
+	/// <summary>Locks follow UnlockedLevels, a locked level is refused, an open one is chosen; the list scrolls with progress.</summary>
 	[Fact]
-	public void Job03LevelChoice ()
+	public void LevelChoice ()
 	{
 		Save (Int ("UnlockedLevels", 3));
 		Start ("MenuPage");
@@ -111,9 +111,9 @@ public class MenuGameTests : PlayTest
 		Assert.True (Shown ("CarSelectionMenu") && !Shown ("LevelSelectionMenu"));
 	}
 
-	/// <summary>Job 4: the first day's bonus pays 100 on opening, once, even before the claim; the claim ticks day 1, shows day 2's box and records the claim.</summary>
+	/// <summary>The first day's bonus pays 100 on opening, once, even before the claim; the claim ticks day 1, shows day 2's box and records the claim.</summary>
 	[Fact]
-	public void Job04DailyBonus ()
+	public void DailyBonus ()
 	{
 		Start ("MenuPage");
 		Assert.Contains ("[scene] pubg dailybonus", Run ("call MenuManager.LoadDailyBonus", "wait 0.1"));
@@ -129,18 +129,18 @@ public class MenuGameTests : PlayTest
 		Assert.Equal (0, PlayerPrefs.GetInt ("CallTheDailyBonus"));
 	}
 
-	/// <summary>Job 5: a watched video pays 200 coins.</summary>
+	/// <summary>A watched video pays 200 coins.</summary>
 	[Fact]
-	public void Job05VideoForCoins ()
+	public void VideoForCoins ()
 	{
 		Start ("MenuPage");
 		Assert.Contains ("reported as watched", Run ("call MenuManager.ShowMenu 3", "call WatchVideoForCoins.WatchVideoForCoinsBtn"));
 		Assert.Equal (200, PlayerPrefs.GetInt ("TotalMoney"));
 	}
 
-	/// <summary>Job 6: more games, achievements, leaderboard, sign-in and a purchase each reach their stand-in or log.</summary>
+	/// <summary>More games, achievements, leaderboard, sign-in and a purchase each reach their stand-in or log.</summary>
 	[Fact]
-	public void Job06Services ()
+	public void Services ()
 	{
 		Start ("MenuPage");
 		string said = Run ("call MoreGamesBtn.moreGames", "call MenuManager.ShowAchievements", "call MenuManager.ShowLeaderBoard",
@@ -152,9 +152,9 @@ public class MenuGameTests : PlayTest
 		Assert.Matches ("(?m)^purchase\\r?$", said);
 	}
 
-	/// <summary>Job 7: with the keys on, music and sounds play.</summary>
+	/// <summary>With the keys on, music and sounds play.</summary>
 	[Fact]
-	public void Job07Sound ()
+	public void MusicAndSounds ()
 	{
 		Start ("MenuPage");
 		Assert.Contains ("playing bg sound", Run ("call SoundManager.PlayMusic 1", "call SoundManager.PlaySound 0"));
@@ -162,9 +162,9 @@ public class MenuGameTests : PlayTest
 		Assert.True (Get<AudioSource> ("ClickSound").isPlaying);
 	}
 
-	/// <summary>Job 8: the menu camera glides to viewpoint 2 (x + 0.5) and key P sends it back to viewpoint 0.</summary>
+	/// <summary>The menu camera glides to viewpoint 2 (x + 0.5) and key P sends it back to viewpoint 0.</summary>
 	[Fact]
-	public void Job08MenuCamera ()
+	public void MenuCamera ()
 	{
 		Start ("MenuPage");
 		Run ("call CamForTS.At_FirstTruck 2", "wait 5");
@@ -175,9 +175,9 @@ public class MenuGameTests : PlayTest
 		Assert.True (Vector3.Distance (new Vector3 (0.5f, 3, -8), cam.position) < 0.01f);
 	}
 
-	/// <summary>Job 9: the chosen level and car are active, the car stands on the checkpoint, the camera follows it, level 1 shows its help and no rain.</summary>
+	/// <summary>The chosen level and car are active, the car stands on the checkpoint, the camera follows it, level 1 shows its help and no rain.</summary>
 	[Fact]
-	public void Job09LevelStart ()
+	public void LevelStart ()
 	{
 		Drive (1);
 		Assert.True (Shown ("Level1") && !Shown ("Level2") && Shown ("Car1") && !Shown ("Car2"));
@@ -189,9 +189,9 @@ public class MenuGameTests : PlayTest
 		Assert.True (!Shown ("InfoPage") && Shown ("Hud"));
 	}
 
-	/// <summary>Job 10: parking in both zones completes level 1: level 2 opens, 100 + 150 is paid, no win popup; Next opens level selection.</summary>
+	/// <summary>Parking in both zones completes level 1: level 2 opens, 100 + 150 is paid, no win popup; Next opens level selection.</summary>
 	[Fact]
-	public void Job10Park ()
+	public void Parking ()
 	{
 		Drive (1);
 		Run ("call InGameUiManager.CloseHelp");
@@ -209,9 +209,9 @@ public class MenuGameTests : PlayTest
 		Assert.False (Get<Image> ("Level2Lock").enabled);
 	}
 
-	/// <summary>Job 11: three obstacle hits 3 s apart empty the health, the review page counts down to level failed; Retry reloads.</summary>
+	/// <summary>Three obstacle hits 3 s apart empty the health, the review page counts down to level failed; Retry reloads.</summary>
 	[Fact]
-	public void Job11Crash ()
+	public void CrashAndReview ()
 	{
 		Drive (1);
 		string hits = Crash ();
@@ -226,9 +226,9 @@ public class MenuGameTests : PlayTest
 		Assert.Equal (3f, GameManager._instance.playerHealth);
 	}
 
-	/// <summary>Job 12: pause stops time and resume restarts it; the blueprint help likewise; the camera button steps the view; controls switch with their icon.</summary>
+	/// <summary>Pause stops time and resume restarts it; the blueprint help likewise; the camera button steps the view; controls switch with their icon.</summary>
 	[Fact]
-	public void Job12PauseHelpCameraControls ()
+	public void PauseHelpCameraControls ()
 	{
 		Drive (1);
 		Run ("call InGameUiManager.CloseHelp", "call InGameUiManager.PauseGame");
@@ -253,9 +253,9 @@ public class MenuGameTests : PlayTest
 		Assert.Equal ("SteeringIcon", Get<Image> ("ControlsButton").sprite.name);
 	}
 
-	/// <summary>Job 13: a plain box is collected without a blueprint; the lucky box adds a saved blueprint and shows its popup for a while.</summary>
+	/// <summary>A plain box is collected without a blueprint; the lucky box adds a saved blueprint and shows its popup for a while.</summary>
 	[Fact]
-	public void Job13SurpriseBoxes ()
+	public void SurpriseBoxes ()
 	{
 		Drive (1);
 		Run ("call InGameUiManager.CloseHelp", "enter Car1 SurpriseBox");
@@ -274,9 +274,9 @@ public class MenuGameTests : PlayTest
 		Assert.Equal (Vector3.one, Find ("BluePrintImage").transform.localScale);
 	}
 
-	/// <summary>Job 14: the start smoke is removed after its 3 s.</summary>
+	/// <summary>The start smoke is removed after its 3 s.</summary>
 	[Fact]
-	public void Job14DestroyObject ()
+	public void StartSmoke ()
 	{
 		Start ("MenuPage");
 		Run ("call MenuManager.ShowMenu 2", "call Level1/LoadCurrentLevel.LoadLevel", "call CarSelection.GotoLevel", "wait 2.9");
@@ -389,7 +389,7 @@ public class MenuGameTests : PlayTest
 		Assert.True (Shown ("MainMenu") && !Shown ("LevelSelectionMenu"));
 	}
 
-	/// <summary>The win popup comes when level 20, the last, is finished (Job 10: not before).</summary>
+	/// <summary>The win popup comes when level 20, the last, is finished (not before).</summary>
 	[Fact]
 	public void FinishingLevel20ShowsTheWinPopup ()
 	{

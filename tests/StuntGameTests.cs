@@ -5,7 +5,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// The stunt game (jobs 15 to 23 of JOBS.md) run through the player, then the rules they rest on.
+/// The stunt game run through the player, then the rules they rest on.
 /// </summary>
 public class StuntGameTests : PlayTest
 {
@@ -28,7 +28,7 @@ public class StuntGameTests : PlayTest
 		return string.Join (" ", Array.ConvertAll (names, n => Get<Text> (n).text));
 	}
 
-	/// <summary>Job 15: the first start's bonus popup and its close, the sound toggle, the rate popups.</summary>
+	/// <summary>The first start's bonus popup and its close, the sound toggle, the rate popups.</summary>
 	[Fact]
 	public void MenuPages ()
 	{
@@ -57,7 +57,7 @@ public class StuntGameTests : PlayTest
 		Assert.Equal (eGameState.Menu, StaticVariables.mGameState);
 	}
 
-	/// <summary>Job 16: locked levels are dim, a drag to one disables Play, the carousel stops at level 1, Play loads Levels.</summary>
+	/// <summary>Locked levels are dim, a drag to one disables Play, the carousel stops at level 1, Play loads Levels.</summary>
 	[Fact]
 	public void LevelCarousel ()
 	{
@@ -72,7 +72,7 @@ public class StuntGameTests : PlayTest
 		Assert.Matches ("LoadingScene[\\s\\S]*\\[scene\\] Levels", Run ("call UIHandler.OnButtonClick Play", "wait 1"));
 	}
 
-	/// <summary>Job 17: a locked car's price and videos, the shop pages and their Back, video and share unlocks, Play's door sequence, Menu.</summary>
+	/// <summary>A locked car's price and videos, the shop pages and their Back, video and share unlocks, Play's door sequence, Menu.</summary>
 	[Fact]
 	public void VehicleChoice ()
 	{
@@ -107,7 +107,7 @@ public class StuntGameTests : PlayTest
 		Assert.Contains ("[scene] F_Menu", Run ("call InGameUIHandler.OnButtonClick Menu", "wait 1"));
 	}
 
-	/// <summary>Job 18: the zones set camera and car limits, boosters, helicopter, air time, props, the helicopter hit, damage.</summary>
+	/// <summary>The zones set camera and car limits, boosters, helicopter, air time, props, the helicopter hit, damage.</summary>
 	[Fact]
 	public void Driving ()
 	{
@@ -149,7 +149,7 @@ public class StuntGameTests : PlayTest
 		Assert.InRange (ui._damageVal - damage, 9, 10);
 	}
 
-	/// <summary>Job 19: the finish pays level, air time and damage, opens level 2; 2X pays again; Play and Menu leave.</summary>
+	/// <summary>The finish pays level, air time and damage, opens level 2; 2X pays again; Play and Menu leave.</summary>
 	[Theory]
 	[InlineData ("Play", "F_Upgrade", "UpgradePage")]
 	[InlineData ("Menu", "F_Menu", "LevelSelectPage")]
@@ -170,7 +170,7 @@ public class StuntGameTests : PlayTest
 		Assert.True (Shown (page));
 	}
 
-	/// <summary>Job 20: the fail zone sets the car on fire, the failed page pays and opens nothing; Menu and Retry go to the garage.</summary>
+	/// <summary>The fail zone sets the car on fire, the failed page pays and opens nothing; Menu and Retry go to the garage.</summary>
 	[Theory]
 	[InlineData ("Menu")]
 	[InlineData ("Retry")]
@@ -187,7 +187,7 @@ public class StuntGameTests : PlayTest
 		Assert.Contains ("[scene] F_Upgrade", Run ("call InGameUIHandler.OnButtonClick " + button, "wait 2"));
 	}
 
-	/// <summary>Job 21: Controls and its icon, Camera, Pause and Resume, Retry, Menu from the pause page.</summary>
+	/// <summary>Controls and its icon, Camera, Pause and Resume, Retry, Menu from the pause page.</summary>
 	[Fact]
 	public void PauseAndHud ()
 	{
@@ -215,7 +215,7 @@ public class StuntGameTests : PlayTest
 		Assert.Equal (1f, Time.timeScale);
 	}
 
-	/// <summary>Job 22: share unlock of vehicle 1, next and previous, buy with and without coins, Store, the level page, Back to F_Menu.</summary>
+	/// <summary>Share unlock of vehicle 1, next and previous, buy with and without coins, Store, the level page, Back to F_Menu.</summary>
 	[Fact]
 	public void Garage ()
 	{
@@ -253,7 +253,7 @@ public class StuntGameTests : PlayTest
 		Assert.Contains ("[scene] F_Menu", Run ("call UpgradeManager.OnBtnClick Btn_UpBack", "wait 1"));
 	}
 
-	/// <summary>Job 23: UpdateCoinCount, the fades, the click shake, TweenHandler slide, scale, fill and alpha in and out, the plus button.</summary>
+	/// <summary>UpdateCoinCount, the fades, the click shake, TweenHandler slide, scale, fill and alpha in and out, the plus button.</summary>
 	[Fact]
 	public void UiEffects ()
 	{
