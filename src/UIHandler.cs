@@ -82,7 +82,6 @@ public class UIHandler : MonoBehaviour
 		StaticVariables.mGameState = eGameState.None;
 
 		FadeOut(); 
-		return;
 	}
 	void OnEnable()
 	{
@@ -118,7 +117,6 @@ public class UIHandler : MonoBehaviour
 		{
 			SoundsHandler.Instance.OnChangeBGSound (eBGSoundSource.Menu);
 		}
-		return;
 	}
 	
 	// Update is called once per frame
@@ -133,7 +131,6 @@ public class UIHandler : MonoBehaviour
 	public void OnLangchange(Dropdown val)
 	{
 		Debug.Log("VAL ::"+val.value+"::: "+val.captionText.text );
-		return;
 	}
 
 	/// <summary>
@@ -451,7 +448,7 @@ Debug.Log("---- PrevState:::: "+mPrevState);
 					}
 					break;
 
-		}return;
+		}
 
 	}
 
@@ -483,7 +480,7 @@ Debug.Log("---- PrevState:::: "+mPrevState);
 		{
 			txt_SoundOn.SetActive (false);
 			txt_SoundOff.SetActive (true);
-		}return;
+		}
 	}
 
 	#region SIGNGING IN AND OUT
@@ -492,20 +489,17 @@ Debug.Log("---- PrevState:::: "+mPrevState);
 	{
 		spr_SignIn.SetActive(false);
 		spr_SignOut.SetActive(true);
-		return;
 	}
 	public void OnSignedOutResponse()
 	{
 		spr_SignIn.SetActive(true);
 		spr_SignOut.SetActive(false);
-		return;
 	}
 	#endregion
 
 	#region UNLOCK SECTION :
 	void CheckSignInState()
 	{
-		return;
 	}
 
 	/// <summary>
@@ -547,14 +541,11 @@ Debug.Log("---- PrevState:::: "+mPrevState);
 		{
 			btn_UnlockAll.SetActive(false); 
 		}
-
-		return;
 	}
 	#endregion
 
 	void SetSocialButtonVisibility()
 	{
-		return;
 	}
 
 
@@ -565,7 +556,7 @@ Debug.Log("---- PrevState:::: "+mPrevState);
 	void SetPlusButtonState(bool Visibility)
 	{
 		obj_PlusButton.SetActive(Visibility);
-		obj_PlusButton.transform.parent.GetComponent<UIButtonClickAnimation>().enabled = Visibility;return;
+		obj_PlusButton.transform.parent.GetComponent<UIButtonClickAnimation>().enabled = Visibility;
 	}
 
 	/// <summary>
@@ -802,7 +793,6 @@ Debug.Log("---- PrevState:::: "+mPrevState);
 			"easetype", iTween.EaseType.linear,
 			"onupdate", "OnValueChange",
 			"onupdatetarget",gameObject));
-		return;
 	}
 	public void FadeOut()
 	{
@@ -813,7 +803,6 @@ Debug.Log("---- PrevState:::: "+mPrevState);
 			"easetype", iTween.EaseType.linear,
 			"onupdate", "OnValueChange",
 			"onupdatetarget",gameObject));
-		return;
 	}
 	/// <summary>
 	/// Changes only the alpha and keeps the overlay's colour as set in the scene.
