@@ -35,7 +35,7 @@ public class CamForTS : MonoBehaviour
     public void At_FirstTruck(int pos)
     {
         Is_Sart = true;
-        camPos = camPos = Truck_CamPos[pos];
+        camPos = Truck_CamPos[pos];
        
     }
 

@@ -39,9 +39,7 @@ public class DailyBonusScript1 : MonoBehaviour
     void GiveDailyBonus()
     {
         isDailyBonusAvaliable = false;
-        // Formatting with D1 and parsing back just yields the month as 1..12.
-        string date_string = string.Format("{0:D1}", currentdate.Month);
-        int month_num = Int32.Parse(date_string);
+        int month_num = currentdate.Month;
         // TempForMonth stays 0 until the first bonus is paid, so the month is re-recorded on each
         // start until then.
         if (PlayerPrefs.GetInt("TempForMonth") == 0)
@@ -65,8 +63,7 @@ public class DailyBonusScript1 : MonoBehaviour
             PlayerPrefs.SetInt("MonthNumber", month_num);
         }
 
-        string day_string = string.Format("{0:D1}",currentdate.Day);
-        int day_num = Int32.Parse(day_string);
+        int day_num = currentdate.Day;
         Debug.Log("DayNumber"+day_num);
         // While no paid day is recorded and the last offset was 0, the streak start moves to today's
         // day of month.

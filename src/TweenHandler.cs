@@ -171,7 +171,6 @@ public class TweenHandler : MonoBehaviour
             // scales that share mf_Time; mf_Time under 0.1 gives a negative duration.
             if (mb_IsText)
             {
-                mc_Originalcolor = mc_Originalcolor;
             // Fades from the current alpha, not a fixed 0, so a fade already part way keeps going
             // from where it is.
             iTween.ValueTo(gameObject, iTween.Hash("from", gameObject.GetComponent<Text>().color.a, "to", mf_AlphaVal, "Time", mf_Time-0.1f, "delay", mf_Delay, "easetype", effectType, "onupdate", "TextFade", "oncomplete", "OnTextFadeComplete", "oncompletetarget", this.gameObject));

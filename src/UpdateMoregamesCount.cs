@@ -15,7 +15,7 @@ public class UpdateMoregamesCount : MonoBehaviour
         // A Text assigned in the Inspector is kept; lookup only happens when none is set.
         if (_CountText == null)
         {
-            _CountText = GetComponent<Text>() as Text;
+            _CountText = GetComponent<Text>();
         }           
     }
 }
