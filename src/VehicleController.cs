@@ -1,5 +1,4 @@
 using System;
-using Facebook.Unity;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -307,7 +306,7 @@ public class VehicleController : MonoBehaviour
             {
                 obj_Fire.SetActive(true);
             }
-            GameObject mImpactHit = Instantiate(obj_CollisionEffect, _obj.contacts[0].point, Quaternion.identity);
+            Instantiate(obj_CollisionEffect, _obj.contacts[0].point, Quaternion.identity);
             Rigidbody mRig = null;
             if (_obj.gameObject.GetComponent<Rigidbody>() == null)
             {
@@ -348,7 +347,7 @@ public class VehicleController : MonoBehaviour
 
         // The first contact after a jump ends the airtime display once more than 0.1 s has built
         // up. In that case the pending impact sound is skipped.
-        if (Val > 0.1f && isStartAirtime)
+        if (airTime > 0.1f && isStartAirtime)
         {
             isStartAirtime = false;
             InGameUIHandler.Instance.DisableAirTime();
@@ -365,10 +364,10 @@ public class VehicleController : MonoBehaviour
     /// <summary>
     /// Airtime of the current jump in seconds; each jump counts from 0.
     /// </summary>
-    float Val = 0.0f;
+    float airTime = 0.0f;
     public void AirTimeStart()
     {
-        Val = 0.0f;
+        airTime = 0.0f;
         InGameUIHandler.Instance.EnableAirTime();
         isStartAirtime = true;
     }
@@ -385,8 +384,8 @@ public class VehicleController : MonoBehaviour
 
         if (isStartAirtime)
         {
-            Val += Time.deltaTime;
-            InGameUIHandler.Instance.UpdateAirTime(Val);
+            airTime += Time.deltaTime;
+            InGameUIHandler.Instance.UpdateAirTime(airTime);
         }
 
         // The fallback finish ends when the car slows to 10 or below, or after 5 s, whichever
@@ -394,8 +393,7 @@ public class VehicleController : MonoBehaviour
         if (isCheckForLevelComplete)
         {
             timerVal += Time.deltaTime;
-            float etVal = GetComponent<RCC_CarControllerV3>().speed;
-            if (etVal <= 10f || timerVal > 5f)
+            if (GetComponent<RCC_CarControllerV3>().speed <= 10f || timerVal > 5f)
             {
                 StaticVariables.mGameState = eGameState.None;
                 StartCoroutine(InGameUIHandler.Instance.ShowLCPage(3.5f));

@@ -1,4 +1,0 @@
-// Stand-in for the Facebook SDK: only its namespace, which VehicleController names in a using.
-namespace Facebook.Unity
-{
-}
