@@ -114,7 +114,7 @@ public class CarSelection : MonoBehaviour
 
 	public void BuyCar()
 	{
-		// Too few coins opens menu 3 instead.
+		// Too few coins opens the shop instead.
 		if(PlayerPrefs.GetInt("TotalMoney") >= carPrices[CurIndex-1])
 		{
 			PlayerPrefs.SetInt("TotalMoney",(PlayerPrefs.GetInt("TotalMoney")-carPrices[CurIndex-1]));
@@ -123,7 +123,7 @@ public class CarSelection : MonoBehaviour
 		}
 		else
 		{
-			MenuManager.instance.ShowMenu(3);
+			MenuManager.instance.ShowMenu((int)Menu.Shop);
 		}
 	}
 

@@ -22,7 +22,7 @@ public class LoadCurrentLevel : MonoBehaviour {
 		{
 			print("can load this level");
 			PlayerPrefs.SetInt("SelectedLevel",levelNum);
-			MenuManager.instance.ShowMenu(1);
+			MenuManager.instance.ShowMenu((int)Menu.CarSelection);
 		}
 		else
 		{

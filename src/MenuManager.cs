@@ -35,11 +35,11 @@ public class MenuManager : MonoBehaviour {
 		// Set only in Start; callers reaching MenuManager.instance earlier get null.
 		instance = this;
 	
-		// Returning from a finished level opens level selection (menu 2) once; the flag is cleared
+		// Returning from a finished level opens level selection once; the flag is cleared
 		// so later loads use DefaultMenu.
 		if(fromLevelComplete)
 		{
-			ShowMenu(2); // Show Level selection screen
+			ShowMenu((int)Menu.LevelSelection);
 			fromLevelComplete = false;
 			menucar.SetActive(false);
                      if(AdManager.instance)
